@@ -108,7 +108,7 @@ public class StoreManagerHandler : MonoBehaviour
 			if (StoreScriptHandler.storeScript.buyCurrentProduct (3)) {
 				PlayerPrefs.SetInt ("buyDamage", 2);
 				int lvlCost = StoreScriptHandler.storeScript.getTotalEarnedCoins () - StoreScriptHandler.storeScript.returnCostOfProduct (3);
-				StoreScriptHandler.storeScript.setTotalEarnedCoins (temp);
+				StoreScriptHandler.storeScript.setTotalEarnedCoins (lvlCost);
 				// Disabling the button and hiding child 2 stops the same tier being bought again
 				// on this screen.
 				Damage2x.GetComponent<Button> ().interactable = false;
@@ -122,7 +122,7 @@ public class StoreManagerHandler : MonoBehaviour
 			if (StoreScriptHandler.storeScript.buyCurrentProduct (4)) {
 				PlayerPrefs.SetInt ("buyDamage", 4);
 				int lvlCost = StoreScriptHandler.storeScript.getTotalEarnedCoins () - StoreScriptHandler.storeScript.returnCostOfProduct (4);
-				StoreScriptHandler.storeScript.setTotalEarnedCoins (temp);
+				StoreScriptHandler.storeScript.setTotalEarnedCoins (lvlCost);
 				Damage4x.GetComponent<Button> ().interactable = false;
 				Damage4x.transform.GetChild (2).gameObject.SetActive (false);
 			} else {
@@ -362,7 +362,7 @@ public class StoreManagerHandler : MonoBehaviour
 			if (StoreScriptHandler.storeScript.buyCurrentProduct (5)) {
 				PlayerPrefs.SetInt ("buyHitpoints", 2);
 				int lvlCost = StoreScriptHandler.storeScript.getTotalEarnedCoins () - StoreScriptHandler.storeScript.returnCostOfProduct (5);
-				StoreScriptHandler.storeScript.setTotalEarnedCoins (temp);
+				StoreScriptHandler.storeScript.setTotalEarnedCoins (lvlCost);
 				Health2x.GetComponent<Button> ().interactable = false;
 				Health2x.transform.GetChild (2).gameObject.SetActive (false);
 
@@ -375,7 +375,7 @@ public class StoreManagerHandler : MonoBehaviour
 			if (StoreScriptHandler.storeScript.buyCurrentProduct (6)) {
 				PlayerPrefs.SetInt ("buyHitpoints", 4);
 				int lvlCost = StoreScriptHandler.storeScript.getTotalEarnedCoins () - StoreScriptHandler.storeScript.returnCostOfProduct (6);
-				StoreScriptHandler.storeScript.setTotalEarnedCoins (temp);
+				StoreScriptHandler.storeScript.setTotalEarnedCoins (lvlCost);
 				Health4x.GetComponent<Button> ().interactable = false;
 				Health4x.transform.GetChild (2).gameObject.SetActive (false);
 
@@ -402,7 +402,7 @@ public class StoreManagerHandler : MonoBehaviour
 			if (StoreScriptHandler.storeScript.buyCurrentProduct (7)) {
 				PlayerPrefs.SetInt ("arrows", 10);
 				int lvlCost = StoreScriptHandler.storeScript.getTotalEarnedCoins () - StoreScriptHandler.storeScript.returnCostOfProduct (7);
-				StoreScriptHandler.storeScript.setTotalEarnedCoins (temp);
+				StoreScriptHandler.storeScript.setTotalEarnedCoins (lvlCost);
 				Arrows10.GetComponent<Button> ().interactable = false;
 				Arrows10.transform.GetChild (2).gameObject.SetActive (false);
 
@@ -415,7 +415,7 @@ public class StoreManagerHandler : MonoBehaviour
 			if (StoreScriptHandler.storeScript.buyCurrentProduct (8)) {
 				PlayerPrefs.SetInt ("arrows", 15);
 				int lvlCost = StoreScriptHandler.storeScript.getTotalEarnedCoins () - StoreScriptHandler.storeScript.returnCostOfProduct (8);
-				StoreScriptHandler.storeScript.setTotalEarnedCoins (temp);
+				StoreScriptHandler.storeScript.setTotalEarnedCoins (lvlCost);
 				Arrows15.GetComponent<Button> ().interactable = false;
 				Arrows15.transform.GetChild (2).gameObject.SetActive (false);
 
@@ -428,7 +428,7 @@ public class StoreManagerHandler : MonoBehaviour
 			if (StoreScriptHandler.storeScript.buyCurrentProduct (9)) {
 				PlayerPrefs.SetInt ("arrows", 20);
 				int lvlCost = StoreScriptHandler.storeScript.getTotalEarnedCoins () - StoreScriptHandler.storeScript.returnCostOfProduct (9);
-				StoreScriptHandler.storeScript.setTotalEarnedCoins (temp);
+				StoreScriptHandler.storeScript.setTotalEarnedCoins (lvlCost);
 				Arrows20.GetComponent<Button> ().interactable = false;
 				Arrows20.transform.GetChild (2).gameObject.SetActive (false);
 

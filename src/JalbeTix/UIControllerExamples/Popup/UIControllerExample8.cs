@@ -1,10 +1,10 @@
 using UnityEngine;
-using JalbeTix.UIController;
 using JalbeTix.UIControllerExamples;
 using UnityEngine.UI;
 
 namespace JalbeTix.UIControllerExamples.Popup
 {
+  using JalbeTix.UIController;
   /** Example 8: pop up multiple UIController.
    */
   public class UIControllerExample8 : UIControllerExample {
