@@ -68,12 +68,9 @@ public class GameManager : MonoBehaviour
     void Start()
     {
         LoadGameData();
-        // isUpdate is decided inside LoadGameData, so it has to run first. When help is shown, the
-        // timer is started later by StartingGame.
-        if (isUpdate)
-        {
-            StartCoroutine(TimerCall());
-        }
+        // The one timer chain of the scene. It counts down only while isUpdate is set, which
+        // LoadGameData decides; when help is shown, StartingGame sets it later.
+        StartCoroutine(TimerCall());
     }
     void LoadGameData()
     {
@@ -150,14 +147,13 @@ public class GameManager : MonoBehaviour
 
 
 
-            // Mode 6 gets a fixed 30-second clock and starts its own timer chain here. None of the
+            // Mode 6 gets a fixed 30-second clock that counts down from the start. None of the
             // mode branches below match it.
             if (GameConstants.currentModeNumber == 6)
             {
                 Time.timeScale = 1;
                 isUpdate = true;
                 time = 30f;
-                StartCoroutine(TimerCall());
             }
             // This is sent before the mode branch below reads the level, so the level parameter is
             // whatever currentLevelNumber held on entry.
@@ -809,13 +805,13 @@ public class GameManager : MonoBehaviour
                 _gameObjectives.text = _objectives[2];
                 ObjectiveDescription.SetActive(true);
             }
-            else if (PlayerPrefs.GetInt("LevelBoat") >= 5 && PlayerPrefs.GetInt("LevelBoat") < 10)
+            else if (PlayerPrefs.GetInt("LevelBoat") >= 5 && PlayerPrefs.GetInt("LevelBoat") <= 10)
             {
                 print("Help");
                 _gameObjectives.text = _objectives[3];
                 ObjectiveDescription.SetActive(true);
             }
-            else if (PlayerPrefs.GetInt("LevelBoat") >= 11 && PlayerPrefs.GetInt("LevelBoat") < 20)
+            else if (PlayerPrefs.GetInt("LevelBoat") >= 11 && PlayerPrefs.GetInt("LevelBoat") <= 20)
             {
                 print("Help");
                 _gameObjectives.text = _objectives[4];
@@ -850,9 +846,8 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Each run does one step and then starts itself again, so one chain runs per frame for the
-    /// scene's lifetime. Every other StartCoroutine(TimerCall()) starts another independent chain,
-    /// and each chain subtracts deltaTime, so two chains count down twice as fast.
+    /// Each run does one step and then starts itself again, so the one chain that Start begins
+    /// runs once per frame for the scene's lifetime.
     /// </summary>
     IEnumerator TimerCall()
     {
@@ -954,14 +949,12 @@ public class GameManager : MonoBehaviour
         Time.timeScale = 1;
     }
     /// <summary>
-    /// Starts a timer chain. On the level-1 help path, Start did not start one, so this is the
-    /// first.
+    /// Starts or resumes the countdown of the timer chain that Start began.
     /// </summary>
     public void StartingGame()
     {
         Time.timeScale = 1f;
         isUpdate = true;
-        StartCoroutine(TimerCall());
         StartPanal.SetActive(false);
         ObjectiveDescription.SetActive(false);
     }
@@ -1081,7 +1074,7 @@ public class GameManager : MonoBehaviour
         Analytics.CustomEvent("Back to Menu From Game Play");
     }
     /// <summary>
-    /// Stops the countdown without ending the timer chain. Resume starts another chain.
+    /// Stops the countdown without ending the timer chain. Resume lets it count again.
     /// </summary>
     public void Pause()
     {
@@ -1100,7 +1093,6 @@ public class GameManager : MonoBehaviour
     }
     public void Resume()
     {
-        StartCoroutine(TimerCall());
         isUpdate = true;
 
         Time.timeScale = 1f;
@@ -1184,7 +1176,6 @@ public class GameManager : MonoBehaviour
             {
                 // When no ad is ready, the message shows for about one second through failTxt.
                 VideoAdMessage.SetActive(true);
-                StartCoroutine(TimerCall());
                 StartCoroutine(failTxt());
                 StopCoroutine(failTxt());
                 Analytics.CustomEvent("Rewarded Not Available");

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -46,6 +47,11 @@ public abstract class Host : IDisposable
         return (T)Engine.Behaviours().Find(b => b is T);
     }
 
+    protected static string Objective(GameManager game)
+    {
+        return game.transform.Find("_gameObjectives").GetComponent<Text>().text;
+    }
+
     protected static void Run(params string[] commands)
     {
         foreach (string command in commands)
@@ -72,7 +78,7 @@ public abstract class Host : IDisposable
         {
             Run("click MenuManager.levelBtns " + level);
         }
-        Run("wait 0.02");
+        Run("wait 0.05");
         return Script<GameManager>();
     }
 }
