@@ -126,7 +126,6 @@ namespace UnityEngine
         {
             T c = new T();
             c.gameObject = this;
-            c.name = name;
             components.Add(c);
             if (c is MonoBehaviour b && activeInHierarchy && Engine.building < 0)
             {
@@ -251,11 +250,6 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine)
         {
             Engine.coroutines.RemoveAll(c => c.routine == routine);
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            Engine.coroutines.Remove(routine);
         }
 
         public static void print(object message)

@@ -134,4 +134,74 @@ public class GameplayTests : Host
         Run("click GameManager.InfoButton");
         Assert.Equal("_objectives[4]", Objective(game));
     }
+
+    [Fact]
+    public void SnowUrgentCall()
+    {
+        GameManager game = Play(4, 3);
+        Run("wait 30");
+        Assert.True(game.UrgentCallBg.activeSelf && game.ColorFishes[2].activeSelf);
+        Assert.Equal(0, Time.timeScale);
+        Run("click GameManager.UrgentPopup");
+        Assert.False(game.UrgentCallBg.activeSelf);
+        Run("wait 60.05");
+        Assert.False(game.ColorFishes[2].activeSelf);
+        Assert.Equal("01 : 09 ", game.TimeText.text);
+    }
+
+    [Fact]
+    public void LevelComplete()
+    {
+        Play(2, 5, "pref unlocklevelsStream 3", "pref unlocklevels 0", "pref Level 9");
+        Run("click GameManager.GameWin", "click GameManager.OnNext", "wait 0.02");
+        Assert.Contains("Error: GameManager Receive Message Win", Output);
+        Assert.Equal("Menu", Scene);
+        Assert.Equal(4, PlayerPrefs.GetInt("unlocklevelsStream"));
+        Assert.Equal(0, PlayerPrefs.GetInt("unlocklevels"));
+        MenuManager menu = Script<MenuManager>();
+        Assert.True(menu.levelSelectArr[1].activeSelf);
+        Assert.True(menu.LevelButtonsStream[4].interactable);
+        Assert.False(menu.LevelButtonsStream[5].interactable);
+        Run("click MenuManager.levelBtns 2", "wait 0.05", "click GameManager.OnNext");
+        Assert.Equal(4, PlayerPrefs.GetInt("unlocklevelsStream"));
+    }
+
+    [Fact]
+    public void Leaving()
+    {
+        foreach (string leave in new[] { "HomeButton", "OnMenu" })
+        {
+            Play(1, 3);
+            Run("click GameManager." + leave, "wait 0.02");
+            Assert.Equal("SplashScene", Scene);
+            Run("wait 3.05");
+            Assert.Equal("Menu", Scene);
+        }
+        Assert.Contains("Analytics: Back to Menu From Game Play {}", Output);
+    }
+
+    [Fact]
+    public void Restart()
+    {
+        GameManager game = Play(1, 3);
+        Run("wait 5", "click GameManager.Restart", "wait 0.05");
+        game = Script<GameManager>();
+        Assert.Equal("GamePlay", Scene);
+        Assert.Equal("0 / 3", game.CountText.text);
+        Assert.Equal("01 : 09 ", game.TimeText.text);
+    }
+
+    [Fact]
+    public void RateUs()
+    {
+        GameManager game = Play(1, 3);
+        game.RateUs.SetActive(true);
+        Run("click GameManager.NorateUs");
+        Assert.False(game.RateUs.activeSelf);
+        game.RateUs.SetActive(true);
+        Run("click GameManager.YesrateUs");
+        Assert.False(game.RateUs.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("Rate"));
+        Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=com.example.real.fishingsimulator.wild.fishing", Output);
+    }
 }

@@ -32,4 +32,40 @@ public class ShopTests : Host
         Assert.Contains("Facebook app event: PurchasedIAP {name: Coin Pack 1}", Output);
         Assert.Contains("Analytics: Coin Pack 1 Purchased {}", Output);
     }
+
+    [Fact]
+    public void Browse()
+    {
+        Run("pref 4th_text true");
+        Menu();
+        StoreManagerHandler shop = Script<StoreManagerHandler>();
+        Assert.False(shop.Rodtex[0].transform.Find("Skin 1/Lock").gameObject.activeSelf);
+        Assert.True(shop.Rodtex[0].transform.Find("Skin 0/Lock").gameObject.activeSelf);
+        Run("click StoreManagerHandler.nextaction", "click StoreManagerHandler.nextaction", "click StoreManagerHandler.prevAction");
+        Assert.True(shop.RodArray[1].activeSelf && shop.Rodtex[1].activeSelf);
+        Assert.False(shop.RodArray[0].activeSelf || shop.Rodtex[0].activeSelf || shop.RodArray[2].activeSelf);
+        Run("click StoreManagerHandler.rodactive");
+        Assert.True(shop.Rod2.activeSelf && !shop.Rod1.activeSelf);
+    }
+
+    [Fact]
+    public void Skins()
+    {
+        Menu("pref Coins 2600", "click StoreManagerHandler.buyRodtex 3", "click StoreManagerHandler.buyRodtex 4");
+        StoreManagerHandler shop = Script<StoreManagerHandler>();
+        Assert.Equal(100, Coins);
+        Assert.Equal(4, PlayerPrefs.GetInt("3rd_tex"));
+        Assert.False(shop.Rodtex[0].transform.Find("Skin 1/Lock").gameObject.activeSelf);
+        Run("click StoreManagerHandler.buyRodtex 3");
+        Assert.Equal(100, Coins);
+        Assert.Equal(3, PlayerPrefs.GetInt("3rd_tex"));
+        Assert.False(shop.notEnoughCoins.activeSelf);
+        Run("click StoreManagerHandler.buyRodtex 5");
+        Assert.True(shop.notEnoughCoins.activeSelf);
+        Assert.Equal("", PlayerPrefs.GetString("5th_text"));
+        Assert.Equal("100", shop.Coinstxt.text);
+        Run("click MenuManager.ModeBtns 1", "click MenuManager.levelBtns 2", "wait 0.05");
+        GameManager game = Script<GameManager>();
+        Assert.Same(game.purchasestex[0], game.mainTexture[0].mainTexture);
+    }
 }
