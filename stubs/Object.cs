@@ -48,7 +48,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            GameObject go = obj as GameObject ?? (obj as Component).gameObject;
+            GameObject go = (GameObject)obj;
             if (go.activeInHierarchy)
             {
                 Engine.Changed(go, false);
