@@ -108,10 +108,7 @@ namespace UnityEngine
         {
             for (int i = roots.Count - 1; i >= 0; i--)
             {
-                if (i < roots.Count)
-                {
-                    Object.Destroy(roots[i]);
-                }
+                Object.Destroy(roots[i]);
             }
             coroutines.Clear();
             guiButtons.Clear();
@@ -174,7 +171,7 @@ namespace UnityEngine
             Console.WriteLine("Loading scene " + index + ": " + SceneName(index));
             for (int i = roots.Count - 1; i >= 0; i--)
             {
-                if (i < roots.Count && roots[i].scene != DontDestroy)
+                if (roots[i].scene != DontDestroy)
                 {
                     Object.Destroy(roots[i]);
                 }
