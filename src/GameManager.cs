@@ -155,12 +155,6 @@ public class GameManager : MonoBehaviour
                 isUpdate = true;
                 time = 30f;
             }
-            // This is sent before the mode branch below reads the level, so the level parameter is
-            // whatever currentLevelNumber held on entry.
-            Dictionary<string, object> parameters = new Dictionary<string, object>();
-            parameters.Add("Current Mode Name - ", GameConstants.currentModeNumber);
-            parameters.Add("Current Level # - ", GameConstants.currentLevelNumber);
-            Analytics.CustomEvent("Game Play Start", parameters);
             if (GameConstants.currentModeNumber == 1)
             {
                 GameConstants.currentLevelNumber = PlayerPrefs.GetInt("Level");
@@ -305,6 +299,11 @@ public class GameManager : MonoBehaviour
                 }
 
             }
+            // Sent after the mode branch has read the level being started.
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            parameters.Add("Current Mode Name - ", GameConstants.currentModeNumber);
+            parameters.Add("Current Level # - ", GameConstants.currentLevelNumber);
+            Analytics.CustomEvent("Game Play Start", parameters);
         }
         else
         {
@@ -1056,15 +1055,16 @@ public class GameManager : MonoBehaviour
         Time.timeScale = 1f;
         PlayerPrefs.SetInt("Count", 0);
         GameConstants.IsHome = true;
-        // This advances only the mode-1 unlock key, whatever mode is being played.
-        if (PlayerPrefs.GetInt("unlocklevels") < PlayerPrefs.GetInt("Level"))
+        // Advances the unlock key of the mode being played, as OnNext does.
+        string modeKey = new string[] { "", "", "Stream", "Boat", "Snow", "Forest", "" }[PlayerPrefs.GetInt("Mode")];
+        if (PlayerPrefs.GetInt("unlocklevels" + modeKey) < PlayerPrefs.GetInt("Level" + modeKey))
         {
-            PlayerPrefs.SetInt("unlocklevels", PlayerPrefs.GetInt("unlocklevels") + 1);
+            PlayerPrefs.SetInt("unlocklevels" + modeKey, PlayerPrefs.GetInt("unlocklevels" + modeKey) + 1);
             PlayerPrefs.Save();
         }
         else
         {
-            PlayerPrefs.SetInt("unlocklevels", PlayerPrefs.GetInt("unlocklevels") + 0);
+            PlayerPrefs.SetInt("unlocklevels" + modeKey, PlayerPrefs.GetInt("unlocklevels" + modeKey) + 0);
         }
         PlayerPrefs.SetInt("down", 0);
         GameConstants.IsHome = true;
@@ -1088,7 +1088,7 @@ public class GameManager : MonoBehaviour
     }
     IEnumerator AdsCall()
     {
-        yield return new WaitForSeconds(0.01f);
+        yield return new WaitForSecondsRealtime(0.01f);
         AdsManager.adsManager.showAd();
     }
     public void Resume()
@@ -1185,7 +1185,7 @@ public class GameManager : MonoBehaviour
     }
     IEnumerator failTxt()
     {
-        yield return new WaitForSeconds(1);
+        yield return new WaitForSecondsRealtime(1);
         VideoAdMessage.SetActive(false);
     }
     IEnumerator RewardedCall()

@@ -460,9 +460,11 @@ public class MenuManager : MonoBehaviour
         arrObjs[3].SetActive(false);
         arrObjs[4].SetActive(false);
 
-        // arrObjs must hold at least five rods. Only the first is shown on entry, while tempCount
-        // keeps its last value.
+        // arrObjs must hold at least five rods. Only the first is shown on entry, and tempCount
+        // starts again from it.
         Backid = 1;
+        tempCount = 0;
+        displayItems();
     }
     public void SoundButtonClick()
     {

@@ -18,7 +18,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> roots = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static int frame, building = -1, activeScene = -1;
-        internal static double time;
+        internal static double time, realtime;
         static int pending = -1;
         static AsyncOperation pendingOperation;
         static KeyCode? pressed;
@@ -72,6 +72,7 @@ namespace UnityEngine
             pressed = null;
             Time.deltaTime = length * Time.timeScale;
             time += Time.deltaTime;
+            realtime += length;
             List<MonoBehaviour> active = Behaviours();
             foreach (MonoBehaviour b in active)
             {

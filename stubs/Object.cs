@@ -303,13 +303,23 @@ namespace UnityEngine
         }
     }
 
+    public class WaitForSecondsRealtime : YieldInstruction
+    {
+        internal readonly float seconds;
+
+        public WaitForSecondsRealtime(float seconds)
+        {
+            this.seconds = seconds;
+        }
+    }
+
     public class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
         internal readonly IEnumerator routine;
         object wait;
         int yieldFrame;
-        double yieldTime;
+        double yieldTime, yieldRealtime;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
@@ -317,13 +327,16 @@ namespace UnityEngine
             this.routine = routine;
         }
 
-        /// <summary>Due on a later frame, once the scaled time since the yield covers a WaitForSeconds.</summary>
+        /// <summary>Due on a later frame, once the scaled time since the yield covers a WaitForSeconds
+        /// and the unscaled time a WaitForSecondsRealtime.</summary>
         internal bool Due
         {
             get
             {
                 WaitForSeconds w = wait as WaitForSeconds;
-                return Engine.frame > yieldFrame && (w == null || Engine.time - yieldTime >= w.seconds);
+                WaitForSecondsRealtime r = wait as WaitForSecondsRealtime;
+                return Engine.frame > yieldFrame && (w == null || Engine.time - yieldTime >= w.seconds)
+                    && (r == null || Engine.realtime - yieldRealtime >= r.seconds);
             }
         }
 
@@ -339,6 +352,7 @@ namespace UnityEngine
             wait = routine.Current;
             yieldFrame = Engine.frame;
             yieldTime = Engine.time;
+            yieldRealtime = Engine.realtime;
         }
     }
 }

@@ -85,11 +85,12 @@ public class GameplayTests : Host
         Run("pref Mode 1", "pref Level 2");
         Program.Open("GamePlay");
         game = Script<GameManager>();
-        Run("click GameManager.RewardedVideo");
+        Run("wait 40", "click GameManager.RewardedVideo", "click GameManager.RewardedVideo");
         Assert.True(game.VideoAdMessage.activeSelf);
         Assert.Contains("Analytics: Rewarded Not Available", Output);
         Run("wait 1.05");
         Assert.False(game.VideoAdMessage.activeSelf);
+        Assert.InRange(game.Loading.fillAmount, 0.15f, 0.25f);
     }
 
     [Fact]
@@ -99,10 +100,10 @@ public class GameplayTests : Host
         Run("click GameManager.Pause", "wait 5");
         Assert.True(game.PauseDialog.activeSelf);
         Assert.Equal("01 : 09 ", game.TimeText.text);
+        Assert.Contains("Ad shown: default", Output);
         Run("click GameManager.Resume", "wait 10");
         Assert.False(game.PauseDialog.activeSelf);
         Assert.Equal("00 : 59 ", game.TimeText.text);
-        Assert.Contains("Ad shown: default", Output);
     }
 
     [Fact]
@@ -178,6 +179,10 @@ public class GameplayTests : Host
             Assert.Equal("Menu", Scene);
         }
         Assert.Contains("Analytics: Back to Menu From Game Play {}", Output);
+        Play(2, 5, "pref unlocklevelsStream 4", "pref unlocklevels 0", "pref Level 9");
+        Run("click GameManager.OnMenu");
+        Assert.Equal(5, PlayerPrefs.GetInt("unlocklevelsStream"));
+        Assert.Equal(0, PlayerPrefs.GetInt("unlocklevels"));
     }
 
     [Fact]

@@ -50,6 +50,8 @@ public class MenuTests : Host
         Run("click MenuManager.RodNext");
         Assert.Equal(1, PlayerPrefs.GetInt("SelectRod"));
         Assert.True(menu.ModeSelection.activeSelf && !menu.RodeSelection.activeSelf);
+        Run("click MenuManager.BackButtonMode", "click MenuManager.Play", "click MenuManager.RodNext");
+        Assert.Equal(0, PlayerPrefs.GetInt("SelectRod"));
     }
 
     [Fact]

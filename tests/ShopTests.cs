@@ -17,6 +17,8 @@ public class ShopTests : Host
         Run("click StoreManagerHandler.buyDamage 4");
         Assert.True(shop.notEnoughCoins.activeSelf);
         Assert.Equal(1500, Coins);
+        Run("pref Coins 2500", "click StoreManagerHandler.buyHitpoints 2", "click StoreManagerHandler.buyArrows 10");
+        Assert.Equal(500, Coins);
     }
 
     [Fact]
