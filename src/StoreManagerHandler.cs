@@ -145,7 +145,7 @@ public class StoreManagerHandler : MonoBehaviour
 		if (tempCount < RodArray.Length - 1) {
 			tempCount++;
 
-			levelDisplay5 ();
+			displayItems ();
 		}
 	}
 
@@ -154,7 +154,7 @@ public class StoreManagerHandler : MonoBehaviour
 		if (tempCount > 0) {
 			tempCount--;
 
-			levelDisplay5 ();
+			displayItems ();
 		}
 	}
 
@@ -165,9 +165,9 @@ public class StoreManagerHandler : MonoBehaviour
 	}
 
 	/// <summary>
-	/// levelDisplay5 Handles Enable/Disables BG's of Rod
+	/// displayItems Handles Enable/Disables BG's of Rod
 	/// </summary>
-	void levelDisplay5 ()
+	void displayItems ()
 	{
 		// Exactly one rod and its skin panel are active. Rodtex must be at least as long as
 		// RodArray.
