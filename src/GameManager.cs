@@ -47,7 +47,7 @@ public class GameManager : MonoBehaviour
     [SerializeField]
     public Material[] Skybox;
 
-    int temp = 0, newtemp = 0;
+    int urgentCallFrames = 0, fishHideFrames = 0;
     public Material[] mainTexture;
     public Texture[] purchasestex;
     public static GameManager instance;
@@ -900,8 +900,8 @@ public class GameManager : MonoBehaviour
         }
 
         // These snow-mode events run even when isUpdate is false, because they are outside that
-        // block. temp and newtemp count frames spent in each window, and only the first frame
-        // acts.
+        // block. urgentCallFrames and fishHideFrames count frames spent in each window, and only
+        // the first frame acts.
         if (GameConstants.currentModeNumber == 4)
         {
             if (GameConstants.currentLevelNumber >= 1 && GameConstants.currentLevelNumber <= 20)
@@ -912,9 +912,9 @@ public class GameManager : MonoBehaviour
                 {
 
 
-                    temp++;
+                    urgentCallFrames++;
                     print("Timer For Fishes Catching");
-                    if (temp == 1)
+                    if (urgentCallFrames == 1)
                     {
                         print("Fish Active");
                         ColorFishes[2].SetActive(true);
@@ -924,9 +924,9 @@ public class GameManager : MonoBehaviour
                 }
                 else if (time >= 60f && time < 90f)
                 {
-                    newtemp++;
+                    fishHideFrames++;
                     print("Timer < 100");
-                    if (newtemp == 1)
+                    if (fishHideFrames == 1)
                     {
                         print(count);
                         print("Fish Hide Times Up");
